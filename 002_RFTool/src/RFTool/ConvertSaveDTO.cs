@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using DeviceClass;
-using Methods;
 
 namespace RFTool
 {
