@@ -100,7 +100,6 @@ namespace RFTool
                      }
 
                      if (download_Data.Count == 5) {
-                        DeviceClass.Device temp_device = new DeviceClass.Device();
                         var download_Sorted = from entry in download_Data
                                               orderby entry.Value ascending
                                               select entry;
@@ -108,7 +107,7 @@ namespace RFTool
                         download_Data = download_Sorted.ToDictionary(x => x.Key, x => x.Value);
 
                         System_Parameters.My_Devices[System_Parameters.index].Populate_Device(download_Data.Keys.ToList(), System_Parameters.My_Devices[System_Parameters.index].My_Device.RF_Version);
-                        if (temp_device.My_Device.Data_Is_Corrupted) {
+                        if (System_Parameters.My_Devices[System_Parameters.index].My_Device.Data_Is_Corrupted) {
                            Console.WriteLine("Set Text Delegate: Corrupted Download ");
                         }
                         else {
