@@ -82,20 +82,21 @@ namespace DeviceClass
         public void Populate_Device(List<string> lines, string rfVersion)
         {
             string[] words = new string[MEMORY_WORDS];
-            bool corrupted = lines.Count != 5;
+            List<string[]> packets = lines.Select(line => line.Trim().Split(' ')).ToList();
+            bool corrupted = packets.Count != 5;
 
-            for (int k = 0; k < lines.Count && !corrupted; k++)
+            for (int k = 0; k < packets.Count && !corrupted; k++)
             {
-                string[] fields = lines[k].Trim().Split(' ');
+                string[] fields = packets[k];
                 corrupted = fields.Length != 8 + PACKET_WORDS || !fields[0].Equals("dl") || !Is_Word(fields[1]) || Convert.ToInt32(fields[1], 16) != k
                             || !fields.Skip(4).All(Is_Word);
                 if (!corrupted)
                 {
                     Array.Copy(fields, 8, words, k * PACKET_WORDS, PACKET_WORDS);
-                    // The serial in the header must match the serial held in memory
-                    corrupted = !fields.Skip(4).Take(4).SequenceEqual(words.Skip(124).Take(4), StringComparer.OrdinalIgnoreCase);
                 }
             }
+            // The serial in each header must match the serial held in memory (words 124 to 127, in packet 2)
+            corrupted = corrupted || packets.Any(fields => !fields.Skip(4).Take(4).SequenceEqual(words.Skip(124).Take(4), StringComparer.OrdinalIgnoreCase));
 
             My_Device.Data_Is_Corrupted = corrupted;
             if (corrupted)
