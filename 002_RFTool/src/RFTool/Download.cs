@@ -211,6 +211,7 @@ namespace RFTool
                             // re-requesting until its attempts run out.
                             if (tempDevice.My_Device.Data_Is_Corrupted)
                             {
+                                download_Data.Clear();
                                 statusLabel.Invoke(new MethodInvoker(delegate
                                 {
                                     statusLabel.Text = RFTool.Resources.Strings.download_failed_corrupted;

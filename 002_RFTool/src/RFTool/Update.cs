@@ -109,6 +109,7 @@ namespace RFTool
                         System_Parameters.My_Devices[System_Parameters.index].Populate_Device(download_Data.Keys.ToList(), System_Parameters.My_Devices[System_Parameters.index].My_Device.RF_Version);
                         if (System_Parameters.My_Devices[System_Parameters.index].My_Device.Data_Is_Corrupted) {
                            Console.WriteLine("Set Text Delegate: Corrupted Download ");
+                           download_Data.Clear();
                         }
                         else {
                            Download_Fail_Timer.Enabled = false;
