@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Resources;
 using System.Windows.Forms;
 using DeviceClass;
 using Xunit;
@@ -98,8 +97,7 @@ namespace RFTool.Tests
             var run = Feed(syspar, new[] { Announce }.Concat(Corrupt(Memory().DlLines())));
             Assert.Empty(syspar.My_Devices);
             Assert.False(run.opened);
-            var strings = new ResourceManager("RFTool.Resources.Strings", typeof(Download).Assembly);
-            Assert.Equal(strings.GetString("download_failed_corrupted"), run.status);
+            Assert.Equal("D1 C4 E5 F6 failed: Download not complete", run.status);
         }
 
         [Fact]

@@ -45,8 +45,7 @@ namespace RFTool.Tests
                     var events = Tiles(form, "eventFlowPanel");
                     Assert.Equal(9, events.Length);
                     Assert.StartsWith(log.Local_Alarm.eventName, events[0].Text);
-                    Assert.Contains(log.Local_Alarm.Event_Date.ToString("dd/MM/yyyy") + "\r\n", events[0].Text);
-                    Assert.Contains("5(+2)\r\n", events[0].Text);
+                    Assert.Contains("\r\nDate: " + log.Local_Alarm.Event_Date.ToString("dd/MM/yyyy") + "\r\nEvent Count: 5(+2)\r\n", events[0].Text);
                     Assert.Equal(log.Local_Alarm.errorColor, events[0].BackColor);
                     Assert.Equal(Color.Red, events[0].BackColor);
                     Assert.Equal(log.Local_Button_Test.eventName, events[1].Text);

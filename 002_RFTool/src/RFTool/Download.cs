@@ -129,7 +129,7 @@ namespace RFTool
                                     this.Download_Fail_Timer.Enabled = true;
                                     // The request just sent counts as attempt 1. The timer handles
                                     // attempts 2 to 5.
-                                    statusLabel.Text = RFTool.Resources.Strings.download_statusbutton_downloading_text + "...\r\n" + Resources.Strings.download_attempt + "  1/5...";
+                                    statusLabel.Text = RFTool.Resources.Strings.download_statusbutton_downloading_text + "...\r\n" + string.Format(Resources.Strings.download_attempt, string.Join(" ", retryData.GetRange(0, 4)).ToUpper(), "1/5") + "...";
                                     playSound();
 
                                 }
@@ -214,7 +214,7 @@ namespace RFTool
                                 download_Data.Clear();
                                 statusLabel.Invoke(new MethodInvoker(delegate
                                 {
-                                    statusLabel.Text = RFTool.Resources.Strings.download_failed_corrupted;
+                                    statusLabel.Text = string.Format(RFTool.Resources.Strings.download_failed_corrupted, string.Join(" ", retryData.GetRange(0, 4)).ToUpper());
                                 }));
                             }
                             else
@@ -232,7 +232,7 @@ namespace RFTool
                                     {
                                         statusLabel.Invoke(new MethodInvoker(delegate
                                         {
-                                            statusLabel.Text = RFTool.Resources.Strings.download_failed_duplicate;
+                                            statusLabel.Text = string.Format(RFTool.Resources.Strings.download_failed_duplicate, tempDevice.My_Device.Space_Seperated_Serial);
                                         }));
                                         dupFlag = true; break;
                                     }
@@ -302,7 +302,7 @@ namespace RFTool
                 // The check runs only once at least two units are stored.
                 if (System_Parameters.My_Devices.Count > 1 && (System_Parameters.My_Devices[System_Parameters.My_Devices.Count - 1].checkHouseCodeIntegrity(System_Parameters.maxKnownDevices, System_Parameters.My_Devices.ToArray()) && allowErrorMessage))                               // check the house code counter and produce msg box if incorrectly counted
                 {
-                    MessageBox.Show(Resources.Strings.download_housecodefailed, Resources.Strings.all_warning);
+                    MessageBox.Show(string.Format(Resources.Strings.download_housecodefailed, System_Parameters.My_Devices[System_Parameters.My_Devices.Count - 1].My_Device.Space_Seperated_Serial), Resources.Strings.all_warning);
                 }
             }
             // The first number is the unit about to be downloaded, the second the highest known
@@ -326,7 +326,7 @@ namespace RFTool
             {
                 statusLabel.Invoke(new MethodInvoker(delegate
                 {
-                    statusLabel.Text = Resources.Strings.download_attempt + " " + (download_Retry_Counter + 1).ToString() + "/5...";
+                    statusLabel.Text = string.Format(Resources.Strings.download_attempt, string.Join(" ", retryData.GetRange(0, 4)).ToUpper(), (download_Retry_Counter + 1).ToString() + "/5") + "...";
                 }));
             }
 
@@ -336,7 +336,7 @@ namespace RFTool
                 {
                     statusLabel.Invoke(new MethodInvoker(delegate
                     {
-                        statusLabel.Text = RFTool.Resources.Strings.download_failed_timeout;
+                        statusLabel.Text = string.Format(RFTool.Resources.Strings.download_failed_timeout, string.Join(" ", retryData.GetRange(0, 4)).ToUpper());
                     }));
                 }
 

@@ -294,11 +294,11 @@ namespace RFTool
                 {
                     // The '/' in this custom format is replaced by the current culture's date
                     // separator.
-                    thisText.Text = thisText.Text + Resources.Strings.event_eventstring_date + log.Event_Date.ToString("dd/MM/yyyy") + "\r\n";
+                    thisText.Text = thisText.Text + string.Format(Resources.Strings.event_eventstring_date, log.Event_Date.ToString("dd/MM/yyyy")) + "\r\n";
                 }
                 // With Occurrences 5 and Occurrences_Since_Last_Read 2 this line reads the count
                 // label followed by "5(+2)".
-                thisText.Text = thisText.Text + Resources.Strings.event_eventstring_count + log.Occurrences.ToString() + "(+" + log.Occurrences_Since_Last_Read.ToString() + ")\r\n";
+                thisText.Text = thisText.Text + string.Format(Resources.Strings.event_eventstring_count, log.Occurrences.ToString() + "(+" + log.Occurrences_Since_Last_Read.ToString() + ")") + "\r\n";
             }
             thisText.ReadOnly = true;
             return thisText;

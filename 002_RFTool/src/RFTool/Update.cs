@@ -142,7 +142,7 @@ namespace RFTool
                Invoke(new MethodInvoker(() => { Close(); }));
             }
 
-            MessageBox.Show(RFTool.Resources.Strings.update_download_failed);
+            MessageBox.Show(string.Format(RFTool.Resources.Strings.update_download_failed, string.Join(" ", retry_Serial)));
          }
          else {
             System_Parameters.serial_port.Write("*");
