@@ -15,6 +15,8 @@ namespace RFTool
 
         private System.Collections.Generic.Dictionary<string, int> download_Data = new System.Collections.Generic.Dictionary<string, int>();
         private List<string> retryData = new List<string>();
+        // The unit being downloaded, shown as Space_Seperated_Serial shows it: "A1 B2 C3 D4".
+        private string retrySerial => string.Join(" ", retryData.GetRange(0, 4)).ToUpper();
         System.Timers.Timer Download_Fail_Timer = new System.Timers.Timer();
         private bool Button_Test_Received_Flag = false;
         public AddDataDelegate myDelegate = null;
@@ -129,7 +131,7 @@ namespace RFTool
                                     this.Download_Fail_Timer.Enabled = true;
                                     // The request just sent counts as attempt 1. The timer handles
                                     // attempts 2 to 5.
-                                    statusLabel.Text = RFTool.Resources.Strings.download_statusbutton_downloading_text + "...\r\n" + string.Format(Resources.Strings.download_attempt, string.Join(" ", retryData.GetRange(0, 4)).ToUpper(), "1/5") + "...";
+                                    statusLabel.Text = RFTool.Resources.Strings.download_statusbutton_downloading_text + "...\r\n" + string.Format(Resources.Strings.download_attempt, retrySerial, "1/5") + "...";
                                     playSound();
 
                                 }
@@ -214,7 +216,7 @@ namespace RFTool
                                 download_Data.Clear();
                                 statusLabel.Invoke(new MethodInvoker(delegate
                                 {
-                                    statusLabel.Text = string.Format(RFTool.Resources.Strings.download_failed_corrupted, string.Join(" ", retryData.GetRange(0, 4)).ToUpper());
+                                    statusLabel.Text = string.Format(RFTool.Resources.Strings.download_failed_corrupted, retrySerial);
                                 }));
                             }
                             else
@@ -326,7 +328,7 @@ namespace RFTool
             {
                 statusLabel.Invoke(new MethodInvoker(delegate
                 {
-                    statusLabel.Text = string.Format(Resources.Strings.download_attempt, string.Join(" ", retryData.GetRange(0, 4)).ToUpper(), (download_Retry_Counter + 1).ToString() + "/5") + "...";
+                    statusLabel.Text = string.Format(Resources.Strings.download_attempt, retrySerial, (download_Retry_Counter + 1).ToString() + "/5") + "...";
                 }));
             }
 
@@ -336,7 +338,7 @@ namespace RFTool
                 {
                     statusLabel.Invoke(new MethodInvoker(delegate
                     {
-                        statusLabel.Text = string.Format(RFTool.Resources.Strings.download_failed_timeout, string.Join(" ", retryData.GetRange(0, 4)).ToUpper());
+                        statusLabel.Text = string.Format(RFTool.Resources.Strings.download_failed_timeout, retrySerial);
                     }));
                 }
 
