@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using DeviceClass;
 using Xunit;
@@ -98,6 +101,40 @@ namespace RFTool.Tests
             Assert.Equal(new[] { 2.7f, 2.5f }, lists.Select(units => units[1].My_Device.Battery_Voltage));
             Assert.Equal(new DateTime(2026, 3, 1, 10, 0, 0), lists[0][2].My_Device.Install_Date);
             Assert.Equal(new[] { 65, 11, 7 }, lists[1].Select(u => u.My_Device.Device_Location_Index));
+        }
+
+        // Runs ConvertLegacySave on a thread of its own in a month-first culture.
+        static Task<List<Device>> LoadInUsCulture(string ei)
+        {
+            var done = new TaskCompletionSource<List<Device>>();
+            new System.Threading.Thread(() =>
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                try { done.SetResult(new ConvertSaveDTO().ConvertLegacySave(ei)); }
+                catch (Exception e) { done.SetException(e); }
+            }) { IsBackground = true }.Start();
+            return done.Task;
+        }
+
+        [Fact]
+        public void ReportDatesAreFoundWhateverTheCultureOrTheirNumber()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string ei = Path.Combine(dir, "report.ei"), el = Path.Combine(dir, "report.el");
+            File.WriteAllText(ei, File.ReadAllText(Report).Replace("2026-03-01 10:00:00", "01/03/2026 10:00:00"));
+            File.Copy(Path.ChangeExtension(Report, ".el"), el);
+
+            var load = LoadInUsCulture(ei);
+            Assert.True(load.Wait(10000));
+            Assert.Equal(new DateTime(2026, 3, 1, 9, 2, 0), load.Result[1].My_Device.Update_Date);
+
+            // A date that the .ei file does not hold fails at its end instead of reading on for ever.
+            File.AppendAllText(el, "<Date>\n05/05/2026 10:00:00\n");
+            Assert.Throws<AggregateException>(() => LoadInUsCulture(ei).Wait(10000));
+
+            File.WriteAllText(el, string.Concat(Enumerable.Range(0, 101).Select(i => "<Date>\n01/01/2026 10:00:00\n")));
+            Assert.Equal(101, new ConvertSaveDTO().findDates(ei).Count);
         }
     }
 }

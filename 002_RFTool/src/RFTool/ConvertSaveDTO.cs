@@ -429,9 +429,9 @@ namespace RFTool
                             relayDevice.My_Device.Device_Type_Index = 0;    // Set to first type of smart head
                             relayDevice.My_Device.Device_Type = relayDevice.RETURN_LIST[relayDevice.My_Device.Device_Type_Index];
                             relayDevice.My_Device.Sensor_Name = relayDevice.RETURN_LIST_SENSOR_NAMES[relayDevice.My_Device.Device_Type_Index];
-                            // Add the levels that the devices pertain to
-                            relayDevice.My_Device.Has_Dust_Level = false;
-                            relayDevice.My_Device.Has_Battery_Level = false;
+                            // Add the levels that the devices pertain to; mapping matches ConvertLegacySaveList.
+                            relayDevice.My_Device.Has_Dust_Level = true;
+                            relayDevice.My_Device.Has_Battery_Level = true;
                             relayDevice.My_Device.Battery_Level = (relayDevice.My_Device.Raw_Data_Converted[264] & 0xf);
                             relayDevice.My_Device.Battery_Voltage = (float)((double)((double)(relayDevice.My_Device.Battery_Level) / 10.0) + 2.0);
                         }
@@ -462,8 +462,7 @@ namespace RFTool
             // Assumed that the .el file is the same as the name of the .ei File
             string elfileName = filePath.Substring(0, filePath.LastIndexOf('.')) + ".el";
 
-            // Only 100 dates fit in txtFiles; a 101st throws IndexOutOfRangeException.
-            string[] txtFiles = new string[100];
+            List<string> txtFiles = new List<string>();
             string tagcheck = "";
 
             int btidx = 0;
@@ -491,7 +490,7 @@ namespace RFTool
 
                 if (tagcheck == "<Date>")
                 {
-                    txtFiles[btidx] = txtReader.ReadLine();
+                    txtFiles.Add(txtReader.ReadLine());
                     // The line after each tag must be in dd/MM/yyyy HH:mm:ss form in the invariant
                     // culture, or ParseExact throws FormatException.
                     dateFiles.Add(DateTime.ParseExact(txtFiles[btidx],"dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
@@ -518,9 +517,10 @@ namespace RFTool
                 string tagcheck = "";
                 // Loop to find initial download date
                 tagcheck = txtReader.ReadLine();
-                // The first line is discarded unread; the loop then exits only on a line that
-                // parses with the current culture to a time equal to Initial_Download_Date.
-                while (!foundFirstDate)
+                // The first line is discarded unread; the loop then exits on a line that parses,
+                // with the current culture or as dd/MM/yyyy HH:mm:ss, to a time equal to
+                // Initial_Download_Date, or at end of file.
+                while (!foundFirstDate && tagcheck != null)
                 {
                     tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag <InitialDownloadDate> has been found.
                     if (DateTime.TryParse(tagcheck, out DateTime tempDate))
@@ -528,12 +528,14 @@ namespace RFTool
                         if (tempDate.Equals(legDet.Initial_Download_Date))
                             foundFirstDate = true;                 // exit loop when opening tag of <InitialDownloadDate> is found
                     }
+                    if (DateTime.TryParseExact(tagcheck, "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out tempDate) && tempDate.Equals(legDet.Initial_Download_Date))
+                        foundFirstDate = true;
                 }
                 // Loop to find the the start of multiple devices
                 foundFirstDate = false;
                 // Sections must follow in this order: the date, <DownloadedPacket>,
                 // </DownloadedPacket>, <DownloadedDates>, </DownloadedDates>; reaching end of file
-                // first throws NullReferenceException.
+                // first, or a date that was not found, throws NullReferenceException.
                 while (!foundFirstDate)
                 {
                     tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag <InitialDownloadDate> has been found.
