@@ -30,18 +30,14 @@ List<InstallationDto> Stored(string uprn)
     lock (gate) return installations.TryGetValue(uprn ?? "", out var list) ? list.ToList() : new List<InstallationDto>();
 }
 
-// Body: grant_type=password&username=...&password=... sent as text/plain.
+// An OAuth token request: grant_type=password&username=...&password=... as a form body
+// (application/x-www-form-urlencoded); any other body is not read.
 app.MapPost("/Login", async (HttpRequest req) =>
 {
-    string body = await new StreamReader(req.Body).ReadToEndAsync();
-    var fields = new Dictionary<string, string>();
-    foreach (string pair in body.Split('&', StringSplitOptions.RemoveEmptyEntries))
-    {
-        string[] kv = pair.Split('=', 2);
-        if (kv.Length == 2) fields[Uri.UnescapeDataString(kv[0])] = Uri.UnescapeDataString(kv[1]);
-    }
-    var user = fields.GetValueOrDefault("grant_type") == "password"
-        ? users.FirstOrDefault(u => u.Username == fields.GetValueOrDefault("username") && u.Password == fields.GetValueOrDefault("password"))
+    if (!req.HasFormContentType) return Results.Json(new Dictionary<string, string> { ["error"] = "invalid_request" }, statusCode: 400);
+    var fields = await req.ReadFormAsync();
+    var user = fields["grant_type"] == "password"
+        ? users.FirstOrDefault(u => u.Username == fields["username"] && u.Password == fields["password"])
         : null;
     if (user == null) return Results.Json(new Dictionary<string, string> { ["error"] = "invalid_grant" }, statusCode: 400);
 

@@ -565,7 +565,7 @@ namespace RFTool.Forms
                 using (var client = new HttpClient { BaseAddress = new Uri(@API_ENDPOINT) })
                 {
                     var data = new StringContent("grant_type=password&" + @"username=" + Uri.EscapeDataString(emailText.Text) + "&" + @"password=" + Uri.EscapeDataString(passwordText.Text),
-                                            Encoding.UTF8);
+                                            Encoding.UTF8, "application/x-www-form-urlencoded");
 
                     var task = client.PostAsync("Login", data);
                     var response = task.Result;
