@@ -127,6 +127,41 @@ namespace RFTool.Tests
             Ui.Run(() => form.Close());
         }
 
+        [Fact]
+        public void UploadOfUnitsThatCannotBeBuiltFailsAndCanBeTriedAgain()
+        {
+            // A head ID with a hex letter stops populateDTO.
+            var smart = new Device();
+            smart.Populate_Device(new UnitMemory("C1 C2 C3 C4").Set(90, 1).Set(128, 0x43, 0x06, 0x00, 0x01, 0x43, 0x00, 0x20, 0x0A).DlLines(), "F0");
+            var p = new RFTool_System_Parameters();
+            p.My_Devices.Add(smart);
+            var form = Open(p, "installer@example.com", "secret1", "123456789012");
+            Ui.Run(() => form.Get_CouncilListAsync()).Wait();
+
+            var shown = new List<string>();
+            var timer = Ui.Run(() =>
+            {
+                var t = new Timer { Interval = 200 };
+                t.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Assembly == typeof(Form).Assembly).ToList()) { shown.Add(box.Text); box.Close(); }
+                };
+                t.Start();
+                return t;
+            });
+            try
+            {
+                Assert.True(Ui.Run(() => form.Create_InstallAsync()).Wait(10000));
+            }
+            finally
+            {
+                Ui.Run(() => timer.Dispose());
+            }
+            Assert.Equal(new[] { "Uploading Cloud data..." }, shown);
+            Assert.True(Ui.Run(() => Find(form, "uploadButton").Enabled));
+            Ui.Run(() => form.Close());
+        }
+
         static InstallationDto Links(params RSSIDto[][] units)
         {
             var dto = new InstallationDto { InstallationHistoryItem = new InstallationHistoryItemDto() };
@@ -144,11 +179,11 @@ namespace RFTool.Tests
             var form = Open(p, "", "", "");
 
             var dto = Links(
-                new[] { new RSSIDto { UnitSerialTo = "12345678", Strength = 60 }, new RSSIDto { UnitSerialTo = "D1C4E5F6", Strength = 50 } },
-                new[] { new RSSIDto { UnitSerialTo = "FFFFC1C2" }, new RSSIDto { UnitSerialTo = "FFFFC1C3", Strength = 40 } });
+                new[] { new RSSIDto { UnitSerialTo = "12345678", Strength = 60 }, new RSSIDto { UnitSerialTo = "FFFFFFFF" } },
+                new[] { new RSSIDto { UnitSerialTo = "FFFFC1C2" }, new RSSIDto { UnitSerialTo = "FFFFC1C3", Strength = 40 }, new RSSIDto { UnitSerialTo = "12FFFFFF" } });
             Assert.True(Ui.Run(() => form.Validate(dto)));
-            Assert.Equal(new[] { "D1C4E5F6" }, dto.InstallationHistoryItem.Devices[0].KnownDevices.Select(k => k.UnitSerialTo));
-            Assert.Equal(new[] { "FFFFC1C3" }, dto.InstallationHistoryItem.Devices[1].KnownDevices.Select(k => k.UnitSerialTo));
+            Assert.Equal(new[] { "12345678" }, dto.InstallationHistoryItem.Devices[0].KnownDevices.Select(k => k.UnitSerialTo));
+            Assert.Equal(new[] { "FFFFC1C3", "12FFFFFF" }, dto.InstallationHistoryItem.Devices[1].KnownDevices.Select(k => k.UnitSerialTo));
 
             p.My_Devices.Add(new Device());
             dto = Links(new[] { new RSSIDto { UnitSerialTo = "D1C4E5F6", Strength = 50 } }, new RSSIDto[0], new RSSIDto[0]);

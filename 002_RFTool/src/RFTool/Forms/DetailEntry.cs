@@ -383,10 +383,10 @@ namespace RFTool.Forms
                     int serialFFCount = 0;
                     bool stopSearch = false;
 
-                    // A byte below 192 (0xC0) stops the scan and removes the link outright. Bytes
-                    // of 255 are counted, and bytes from 192 to 254 do neither. For example,
-                    // "FFFF12…" is removed at the third byte. "C0FFFF…" gives two 255s and is
-                    // removed only if its strength and repeat level are both 0.
+                    // Bytes of 255 are counted until a byte below 192 (0xC0) stops the scan; bytes
+                    // from 192 to 254 do neither. A link with two or more 255s, such as "FFFFC1…"
+                    // or "C0FFFF…", is an empty slot and is removed if its strength and repeat level
+                    // are both 0; "12FFFF…" stops at the first byte and stays.
                     for (int i = 0; i < 4 && !stopSearch; i++)
                     {
                         byte serialStrByte = byte.Parse(uplinkToSerial.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
@@ -401,7 +401,7 @@ namespace RFTool.Forms
                         }
                     }
 
-                    if (stopSearch || (serialFFCount >= 2 && entry.KnownDevices[x].Strength == 0 && entry.KnownDevices[x].RepeatLevel == 0))
+                    if (serialFFCount >= 2 && entry.KnownDevices[x].Strength == 0 && entry.KnownDevices[x].RepeatLevel == 0)
                     {
                         // Stepping x back keeps the element that slid into slot x from being
                         // skipped.
@@ -453,6 +453,13 @@ namespace RFTool.Forms
             string authToken = await this.getLoginToken();
             List<EventDto> existingEvents = await this.getExistingEvents(authToken);
             InstallationDto installItem = this.populateDTO(existingEvents);
+            // populateDTO returns the dto unfilled when a unit cannot be built.
+            if (installItem.InstallationHistoryItem == null)
+            {
+                MessageBox.Show(Resources.Strings.detailentry_uploadfailed_message, Resources.Strings.detailentry_upload_title, MessageBoxButtons.OK);
+                this.uploadButton.Enabled = true;
+                return;
+            }
 
             Console.WriteLine(JsonConvert.SerializeObject(installItem));
 
