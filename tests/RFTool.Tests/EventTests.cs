@@ -76,5 +76,21 @@ namespace RFTool.Tests
                 }
             });
         }
+
+        [Fact]
+        public void EventFormShowsUnknownLocationForUnitWithoutMemory()
+        {
+            var unit = new Device();
+            unit.Populate_Legacy_Device_From_Legacy_Save("D1 C4 E5 F6", System.DateTime.Now, Device.Device_Names_Localised.Length);
+            var syspar = new RFTool_System_Parameters();
+            syspar.My_Devices.Add(unit);
+
+            string header = Ui.Run(() =>
+            {
+                using (var form = new Event(syspar))
+                    return form.Controls.Find("headerLabel", true)[0].Text;
+            });
+            Assert.Equal(Device.Device_Types_Localised[unit.My_Device.Sensor_Name] + "\r\nUnknown\r\n" + unit.My_Device.Custom_Name, header);
+        }
     }
 }

@@ -39,7 +39,7 @@ namespace RFTool
             // Only diagnosticPanel is cleared here. eventFlowPanel is empty on construction and is
             // cleared by the navigation handlers before they call this, so any new caller must
             // clear it first or tiles pile up.
-            diagnosticPanel.Controls.Clear();
+            while (diagnosticPanel.Controls.Count > 0) diagnosticPanel.Controls[0].Dispose();
             // The index argument and System_Parameters.index are both read in this method. Every
             // caller passes System_Parameters.index, so they name the same device.
             if (System_Parameters.My_Devices[System_Parameters.index].My_Device.Is_Smart_Device)
@@ -254,7 +254,8 @@ namespace RFTool
                 descriptionLabel.Text = RFTool.Resources.Strings.event_description_notsupported_text + "\r\n" + System_Parameters.My_Devices[System_Parameters.index].My_Device.Space_Seperated_Serial;
                 if (!System_Parameters.My_Devices[index].My_Device.Has_Custom_Name)
                 {
-                    headerLabel.Text = Device.Device_Types_Localised[System_Parameters.My_Devices[System_Parameters.index].My_Device.Sensor_Name] + "\r\n" + Device.Device_Names_Localised[System_Parameters.My_Devices[System_Parameters.index].My_Device.Device_Location_Index] + "\r\n" + System_Parameters.My_Devices[System_Parameters.index].My_Device.Custom_Name;
+                    // "Unknown" past the end of the localised name table, as for a populated device.
+                    headerLabel.Text = Device.Device_Types_Localised[System_Parameters.My_Devices[System_Parameters.index].My_Device.Sensor_Name] + "\r\n" + (System_Parameters.My_Devices[System_Parameters.index].My_Device.Device_Location_Index < Device.Device_Names_Localised.Length ? Device.Device_Names_Localised[System_Parameters.My_Devices[System_Parameters.index].My_Device.Device_Location_Index] : "Unknown") + "\r\n" + System_Parameters.My_Devices[System_Parameters.index].My_Device.Custom_Name;
                 }
                 else
                 {
@@ -311,7 +312,7 @@ namespace RFTool
             if (System_Parameters.index != 0)
             {
                 // PopulateEvents does not clear this panel, so the old tiles must go first.
-                eventFlowPanel.Controls.Clear();
+                while (eventFlowPanel.Controls.Count > 0) eventFlowPanel.Controls[0].Dispose();
                 System_Parameters.index--;
                 PopulateEvents(System_Parameters.index);
             }
@@ -324,7 +325,7 @@ namespace RFTool
             if (System_Parameters.index < System_Parameters.My_Devices.Count - 1)
             {
                 // Same clearing as the previous button, for the same reason.
-                eventFlowPanel.Controls.Clear();
+                while (eventFlowPanel.Controls.Count > 0) eventFlowPanel.Controls[0].Dispose();
                 System_Parameters.index++;
                 PopulateEvents(System_Parameters.index);
             }
