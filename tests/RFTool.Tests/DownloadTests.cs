@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DeviceClass;
 using Xunit;
@@ -107,6 +111,34 @@ namespace RFTool.Tests
             var run = Feed(syspar, new[] { Announce }.Concat(Corrupt(Memory().DlLines())).Concat(Memory().DlLines()));
             Assert.True(run.opened);
             Assert.True(Assert.Single(syspar.My_Devices).My_Device.Is_Populated);
+        }
+
+        // Mono keeps a SerialPort's DataReceived handlers in Component.Events under the port's key data_received.
+        static Delegate DataReceived(SerialPort port)
+        {
+            var events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(port);
+            return events[typeof(SerialPort).GetField("data_received", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(port)];
+        }
+
+        [Fact]
+        public void Download_ClosedBeforeItsParametersFormStaysOffThePort()
+        {
+            using (var pty = new PtyPort())
+            {
+                var syspar = new RFTool_System_Parameters { serial_port = pty.Port };
+                var handler = Ui.Run(() =>
+                {
+                    var form = new Download(syspar);
+                    form.Show();
+                    foreach (var line in new[] { Announce }.Concat(Memory().DlLines())) form.SetText(line);
+                    var set = Application.OpenForms.OfType<setDeviceParameters>().Single();
+                    form.Close();
+                    set.Close();
+                    return DataReceived(pty.Port);
+                });
+                Assert.Null(handler);
+                Assert.Single(syspar.My_Devices);
+            }
         }
 
         [Fact]

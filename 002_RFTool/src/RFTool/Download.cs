@@ -274,6 +274,8 @@ namespace RFTool
         private void set_Parameter_Closed(object sender, EventArgs e)
         {
             Console.WriteLine("Closed");
+            // Once this form has closed, it stays off the port.
+            if (IsDisposed) return;
             // Input that arrived while the parameters form was open is discarded before listening
             // resumes.
             System_Parameters.serial_port.DiscardInBuffer();
@@ -360,6 +362,8 @@ namespace RFTool
         private void Download_FormClosing(object sender, EventArgs e)
         {
             System_Parameters.serial_port.DataReceived -= new SerialDataReceivedEventHandler(DataReceivedHandler);  // remove serial data handler when form is closed
+            Download_Fail_Timer.Enabled = false;
+            Download_Fail_Timer.Dispose();
             Dispose();
         }
 
