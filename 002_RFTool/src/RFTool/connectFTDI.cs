@@ -87,6 +87,8 @@ namespace RFTool
             // Create a timer event to configure serial port
             serial_Port_Check_Timer.Elapsed += OnTimedEvent;
             serial_Port_Check_Timer.Interval = 500;
+            // Each tick starts the timer again when it ends, so ticks never overlap.
+            serial_Port_Check_Timer.AutoReset = false;
             serial_Port_Check_Timer.Enabled = true;
 
             // Get system parameters
@@ -94,11 +96,18 @@ namespace RFTool
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread, so it can overlap UI work and a previous tick.
+        /// Runs on a thread-pool thread, so it can overlap UI work but not a previous tick.
         /// </summary>
         private void OnTimedEvent(object sender, ElapsedEventArgs e)  // Check most recently used Com Port number against plugged FTDI devices
         {
-            Configure_Serial_Port();
+            try
+            {
+                Configure_Serial_Port();
+            }
+            finally
+            {
+                serial_Port_Check_Timer.Enabled = true;
+            }
         }
 
         private int checkFtdiPresent(SerialPort sp)
