@@ -469,36 +469,38 @@ namespace RFTool
 
             // The .el path is built by replacing everything after the last dot, so a path without
             // a dot throws in Substring; a missing .el file throws FileNotFoundException.
-            StreamReader txtReader = new StreamReader(elfileName);
             List<DateTime> dateFiles = new List<DateTime>();
-            // The loop ends when ReadLine returns null at end of file; dates are returned in file
-            // order.
-            while (tagcheck != null)
+            using (StreamReader txtReader = new StreamReader(elfileName))
             {
-                tagcheck = txtReader.ReadLine();
-
-                // Opening tag daterarython.
-                while (tagcheck != "<Date>")
+                // The loop ends when ReadLine returns null at end of file; dates are returned in file
+                // order.
+                while (tagcheck != null)
                 {
-                    // Scans forward for a line exactly "<Date>"; leading or trailing spaces stop a
-                    // match.
                     tagcheck = txtReader.ReadLine();
 
-                    if (tagcheck == null)
-                        break;
-                } // End Date - Ready for value
+                    // Opening tag daterarython.
+                    while (tagcheck != "<Date>")
+                    {
+                        // Scans forward for a line exactly "<Date>"; leading or trailing spaces stop a
+                        // match.
+                        tagcheck = txtReader.ReadLine();
 
-                if (tagcheck == "<Date>")
-                {
-                    txtFiles.Add(txtReader.ReadLine());
-                    // The line after each tag must be in dd/MM/yyyy HH:mm:ss form in the invariant
-                    // culture, or ParseExact throws FormatException.
-                    dateFiles.Add(DateTime.ParseExact(txtFiles[btidx],"dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
-                    ++btidx;
+                        if (tagcheck == null)
+                            break;
+                    } // End Date - Ready for value
+
+                    if (tagcheck == "<Date>")
+                    {
+                        txtFiles.Add(txtReader.ReadLine());
+                        // The line after each tag must be in dd/MM/yyyy HH:mm:ss form in the invariant
+                        // culture, or ParseExact throws FormatException.
+                        dateFiles.Add(DateTime.ParseExact(txtFiles[btidx],"dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
+                        ++btidx;
+                    }
                 }
-            }
 
-            txtReader.Close();
+                txtReader.Close();
+            }
 
             return dateFiles;
         }
@@ -513,81 +515,83 @@ namespace RFTool
 
             if (File.Exists(legDet.filepath))
             {
-                StreamReader txtReader = new StreamReader(legDet.filepath);
-                string tagcheck = "";
-                // Loop to find initial download date
-                tagcheck = txtReader.ReadLine();
-                // The first line is discarded unread; the loop then exits on a line that parses,
-                // with the current culture or as dd/MM/yyyy HH:mm:ss, to a time equal to
-                // Initial_Download_Date, or at end of file.
-                while (!foundFirstDate && tagcheck != null)
+                using (StreamReader txtReader = new StreamReader(legDet.filepath))
                 {
-                    tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag <InitialDownloadDate> has been found.
-                    if (DateTime.TryParse(tagcheck, out DateTime tempDate))
+                    string tagcheck = "";
+                    // Loop to find initial download date
+                    tagcheck = txtReader.ReadLine();
+                    // The first line is discarded unread; the loop then exits on a line that parses,
+                    // with the current culture or as dd/MM/yyyy HH:mm:ss, to a time equal to
+                    // Initial_Download_Date, or at end of file.
+                    while (!foundFirstDate && tagcheck != null)
                     {
-                        if (tempDate.Equals(legDet.Initial_Download_Date))
-                            foundFirstDate = true;                 // exit loop when opening tag of <InitialDownloadDate> is found
+                        tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag <InitialDownloadDate> has been found.
+                        if (DateTime.TryParse(tagcheck, out DateTime tempDate))
+                        {
+                            if (tempDate.Equals(legDet.Initial_Download_Date))
+                                foundFirstDate = true;                 // exit loop when opening tag of <InitialDownloadDate> is found
+                        }
+                        if (DateTime.TryParseExact(tagcheck, "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out tempDate) && tempDate.Equals(legDet.Initial_Download_Date))
+                            foundFirstDate = true;
                     }
-                    if (DateTime.TryParseExact(tagcheck, "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out tempDate) && tempDate.Equals(legDet.Initial_Download_Date))
-                        foundFirstDate = true;
-                }
-                // Loop to find the the start of multiple devices
-                foundFirstDate = false;
-                // Sections must follow in this order: the date, <DownloadedPacket>,
-                // </DownloadedPacket>, <DownloadedDates>, </DownloadedDates>; reaching end of file
-                // first, or a date that was not found, throws NullReferenceException.
-                while (!foundFirstDate)
-                {
-                    tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag <InitialDownloadDate> has been found.
-
-                    if (tagcheck.Contains("<DownloadedPacket>"))
-                        foundFirstDate = true;                 // exit loop when <Device> has been found.
-                }
-                // Loop to find a multiple device
-                foundFirstDate = false;
-                while (!foundFirstDate)
-                {
-                    tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag </Device> has been found.
-
-                    // Each packet line loses its last two characters; a line shorter than two
-                    // characters throws ArgumentOutOfRangeException.
-                    if (tagcheck.Contains("</DownloadedPacket>"))
-                        foundFirstDate = true;                 // exit loop when <Device> has been found.
-                    else
+                    // Loop to find the the start of multiple devices
+                    foundFirstDate = false;
+                    // Sections must follow in this order: the date, <DownloadedPacket>,
+                    // </DownloadedPacket>, <DownloadedDates>, </DownloadedDates>; reaching end of file
+                    // first, or a date that was not found, throws NullReferenceException.
+                    while (!foundFirstDate)
                     {
-                        // get rid of space and new line
-                        tagcheck = tagcheck.Remove(tagcheck.Length - 2);
+                        tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag <InitialDownloadDate> has been found.
 
-                        // Add new device to list
-                        legDet.Downloaded_Packet.Add(tagcheck);
+                        if (tagcheck.Contains("<DownloadedPacket>"))
+                            foundFirstDate = true;                 // exit loop when <Device> has been found.
                     }
-                }
-                // Loop to find the the start of the device dates
-                foundFirstDate = false;
-                while (!foundFirstDate)
-                {
-                    tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag <InitialDownloadDate> has been found.
-
-                    if (tagcheck.Contains("<DownloadedDates>"))
-                        foundFirstDate = true;                 // exit loop when <Device> has been found.
-                }
-                // Loop to find all device dates
-                foundFirstDate = false;
-                while (!foundFirstDate)
-                {
-                    tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag </Device> has been found.
-
-                    // Dates are kept as raw strings and parsed later, one per packet in the same
-                    // order.
-                    if (tagcheck.Contains("</DownloadedDates>"))
-                        foundFirstDate = true;                 // exit loop when <Device> has been found.
-                    else
+                    // Loop to find a multiple device
+                    foundFirstDate = false;
+                    while (!foundFirstDate)
                     {
-                        // Add new device to list
-                        legDet.Downloaded_Dates.Add(tagcheck);
+                        tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag </Device> has been found.
+
+                        // Each packet line loses its last two characters; a line shorter than two
+                        // characters throws ArgumentOutOfRangeException.
+                        if (tagcheck.Contains("</DownloadedPacket>"))
+                            foundFirstDate = true;                 // exit loop when <Device> has been found.
+                        else
+                        {
+                            // get rid of space and new line
+                            tagcheck = tagcheck.Remove(tagcheck.Length - 2);
+
+                            // Add new device to list
+                            legDet.Downloaded_Packet.Add(tagcheck);
+                        }
                     }
+                    // Loop to find the the start of the device dates
+                    foundFirstDate = false;
+                    while (!foundFirstDate)
+                    {
+                        tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag <InitialDownloadDate> has been found.
+
+                        if (tagcheck.Contains("<DownloadedDates>"))
+                            foundFirstDate = true;                 // exit loop when <Device> has been found.
+                    }
+                    // Loop to find all device dates
+                    foundFirstDate = false;
+                    while (!foundFirstDate)
+                    {
+                        tagcheck = txtReader.ReadLine();            // Keep reading lines until the tag </Device> has been found.
+
+                        // Dates are kept as raw strings and parsed later, one per packet in the same
+                        // order.
+                        if (tagcheck.Contains("</DownloadedDates>"))
+                            foundFirstDate = true;                 // exit loop when <Device> has been found.
+                        else
+                        {
+                            // Add new device to list
+                            legDet.Downloaded_Dates.Add(tagcheck);
+                        }
+                    }
+                    txtReader.Close();
                 }
-                txtReader.Close();
             }
         }
         /// <summary>
