@@ -16,4 +16,4 @@ if [ -z "${DISPLAY:-}" ]; then
     export DISPLAY=":$display"
 fi
 trap 'kill $pids 2>/dev/null || true' EXIT
-RFTOOL_API_ENDPOINT="http://127.0.0.1:$port/api" mono 002_RFTool/bin/Debug/net48/RFTool.exe
+RFTOOL_API_ENDPOINT="http://127.0.0.1:$port/api" mono RFTool/bin/Debug/net48/RFTool.exe
