@@ -32,30 +32,30 @@ namespace RFTool
         {
             // Returns one device list per <Date> found in the matching .el file, in reverse of
             // file order; an .el file with no dates gives an empty result.
-            List<DateTime> initailDates = new List<DateTime>();
-            List<List<DeviceClass.Device>> retunrList = new List<List<Device>>();
+            List<DateTime> initialDates = new List<DateTime>();
+            List<List<DeviceClass.Device>> returnList = new List<List<Device>>();
 
-            initailDates = findDates(FileName);
+            initialDates = findDates(FileName);
             // List<DateTime> altered to be stored so that latest date is table date
             // Need to reverse to keep devices consistent esp for Binding to know
             // what is installed,uninstalled and their latest Time
             // required for Hardware MultiEI
-            initailDates.Reverse();
+            initialDates.Reverse();
             // Each pass rereads the saved file from its start for this one date.
-            foreach (DateTime legDate in initailDates)
+            foreach (DateTime legDate in initialDates)
             {
                 // A new details object per date is required because readElFilebyDate appends to
                 // its packet and date lists.
-                legacy_Download_Details Legazy_Download = new legacy_Download_Details();
+                legacy_Download_Details Legacy_Download = new legacy_Download_Details();
                 List<DeviceClass.Device> Legacy_Device_List = new List<Device>();
-                Legazy_Download.filepath = FileName;
-                Legazy_Download.Initial_Download_Date = legDate;
-                readElFilebyDate(Legazy_Download);
+                Legacy_Download.filepath = FileName;
+                Legacy_Download.Initial_Download_Date = legDate;
+                readElFilebyDate(Legacy_Download);
                 // populate all legacy devices from the bigger save
                 int devices = 0;
                 // Packets and Downloaded_Dates are paired by position; fewer dates than packets
                 // throws ArgumentOutOfRangeException.
-                foreach (string deviceAsString in Legazy_Download.Downloaded_Packet)
+                foreach (string deviceAsString in Legacy_Download.Downloaded_Packet)
                 {
                     Device tdev = new Device();
                     // Fields are split on single spaces, so a packet needs at least 295 fields for
@@ -65,18 +65,18 @@ namespace RFTool
                     if (dvString[294].Contains("77"))              // For Ei-100
                     {
                         // save device with no date as initialDate
-                        tdev.My_Device.Install_Date = Legazy_Download.Initial_Download_Date;
+                        tdev.My_Device.Install_Date = Legacy_Download.Initial_Download_Date;
                         // Fields 124 to 127 are rejoined with spaces; field 191 is read as hex
                         // without a 0x prefix, so "1A" gives 26.
-                        tdev.Populate_Legacy_Device_From_Legacy_Save(dvString[124] + " " + dvString[125] + " " + dvString[126] + " " + dvString[127], System.Convert.ToDateTime(Legazy_Download.Downloaded_Dates[devices++]), Int32.Parse(dvString[191], System.Globalization.NumberStyles.AllowHexSpecifier));
+                        tdev.Populate_Legacy_Device_From_Legacy_Save(dvString[124] + " " + dvString[125] + " " + dvString[126] + " " + dvString[127], System.Convert.ToDateTime(Legacy_Download.Downloaded_Dates[devices++]), Int32.Parse(dvString[191], System.Globalization.NumberStyles.AllowHexSpecifier));
                     }
                     else
                     {
                         // Both branches parse their date string with the current culture, unlike
                         // the invariant dd/MM/yyyy parse in findDates.
-                        tdev.My_Device.Install_Date = Legazy_Download.Initial_Download_Date;
+                        tdev.My_Device.Install_Date = Legacy_Download.Initial_Download_Date;
                         // ** Get the Device and its Gateways, if any 
-                        tdev.Populate_Device_From_Legacy_Save(deviceAsString, Convert.ToDateTime(Legazy_Download.Downloaded_Dates[devices++]));
+                        tdev.Populate_Device_From_Legacy_Save(deviceAsString, Convert.ToDateTime(Legacy_Download.Downloaded_Dates[devices++]));
                     }
                     Legacy_Device_List.Add(tdev);
                 }
@@ -252,10 +252,10 @@ namespace RFTool
             }
                 }
                 // The outer list index matches the position of legDate in the reversed date list.
-                retunrList.Add(Legacy_Device_List);
+                returnList.Add(Legacy_Device_List);
             }
 
-            return retunrList;
+            return returnList;
         }
 
 
@@ -264,7 +264,7 @@ namespace RFTool
         {
             // Loads only the first date after reversal, the last <Date> in the .el file; an empty
             // date list throws ArgumentOutOfRangeException.
-            legacy_Download_Details Legazy_Download = new legacy_Download_Details();
+            legacy_Download_Details Legacy_Download = new legacy_Download_Details();
             List<DateTime> initialDates = new List<DateTime>();
             List<DeviceClass.Device> Legacy_Device_List = new List<Device>();
 
@@ -275,14 +275,14 @@ namespace RFTool
             // what is installed,uninstalled and their latest Time
             // required for Hardware MultiEI
             initialDates.Reverse();
-            Legazy_Download.filepath = FileName;
-            Legazy_Download.Initial_Download_Date = initialDates[0];
-            readElFilebyDate(Legazy_Download);
+            Legacy_Download.filepath = FileName;
+            Legacy_Download.Initial_Download_Date = initialDates[0];
+            readElFilebyDate(Legacy_Download);
             // populate all legacy devices from the bigger save
             int devices = 0;
             // Same pairing rule as the list version: packet and date lists must line up by
             // position.
-            foreach (string deviceAsString in Legazy_Download.Downloaded_Packet)
+            foreach (string deviceAsString in Legacy_Download.Downloaded_Packet)
             {
                 Device tdev = new Device();
                 string[] dvString = deviceAsString.Split(' ');
@@ -291,14 +291,14 @@ namespace RFTool
                 if (dvString[294].Contains("77"))              // For Ei-100
                 {
                     // save device with no date as initialDate
-                    tdev.My_Device.Install_Date = Legazy_Download.Initial_Download_Date;
-                    tdev.Populate_Legacy_Device_From_Legacy_Save(dvString[124] + " " + dvString[125] + " " + dvString[126] + " " + dvString[127], System.Convert.ToDateTime(Legazy_Download.Downloaded_Dates[devices++]), Int32.Parse(dvString[191], System.Globalization.NumberStyles.AllowHexSpecifier));
+                    tdev.My_Device.Install_Date = Legacy_Download.Initial_Download_Date;
+                    tdev.Populate_Legacy_Device_From_Legacy_Save(dvString[124] + " " + dvString[125] + " " + dvString[126] + " " + dvString[127], System.Convert.ToDateTime(Legacy_Download.Downloaded_Dates[devices++]), Int32.Parse(dvString[191], System.Globalization.NumberStyles.AllowHexSpecifier));
                 }
                 else
                 {
-                    tdev.My_Device.Install_Date = Legazy_Download.Initial_Download_Date;
+                    tdev.My_Device.Install_Date = Legacy_Download.Initial_Download_Date;
                     // ** Get the Device and its Gateways, if any 
-                    tdev.Populate_Device_From_Legacy_Save(deviceAsString, Convert.ToDateTime(Legazy_Download.Downloaded_Dates[devices++]));
+                    tdev.Populate_Device_From_Legacy_Save(deviceAsString, Convert.ToDateTime(Legacy_Download.Downloaded_Dates[devices++]));
                 }
                 Legacy_Device_List.Add(tdev);
             }
@@ -478,7 +478,7 @@ namespace RFTool
                 {
                     tagcheck = txtReader.ReadLine();
 
-                    // Opening tag daterarython.
+                    // Opening tag <Date>.
                     while (tagcheck != "<Date>")
                     {
                         // Scans forward for a line exactly "<Date>"; leading or trailing spaces stop a

@@ -80,21 +80,21 @@ namespace RFTool
         {
             try
             {
-                string[] splitweather;
+                string[] splitLine;
                 // Lines with fewer than eight space-separated fields throw
                 // IndexOutOfRangeException, which the catch below logs, so the line is dropped.
                 // This applies to "dl" lines too.
-                splitweather = value.Split(' ');
+                splitLine = value.Split(' ');
 
                 //Ignore Empty Units
-                if (splitweather[4] == "C0" && splitweather[5] == "C0" && splitweather[6] == "C0" && splitweather[7] == "C0") { }
+                if (splitLine[4] == "C0" && splitLine[5] == "C0" && splitLine[6] == "C0" && splitLine[7] == "C0") { }
                 else
                 {
-                    if (splitweather[0] == "D2" || splitweather[0] == "C8" || splitweather[0] == "F5")
+                    if (splitLine[0] == "D2" || splitLine[0] == "C8" || splitLine[0] == "F5")
                     {
-                        if (splitweather[2] == "F1" || splitweather[2] == "F2" || splitweather[2] == "FD")
+                        if (splitLine[2] == "F1" || splitLine[2] == "F2" || splitLine[2] == "FD")
                         {
-                            rfVersion = splitweather[2];
+                            rfVersion = splitLine[2];
 
                             // While a download is in progress, announcements from other units are
                             // ignored until it succeeds, times out or is found to be a duplicate.
@@ -104,7 +104,7 @@ namespace RFTool
 
                                 foreach (Device dev in System_Parameters.My_Devices)
                                 {
-                                    if (dev.My_Device.Serial.Contains(splitweather[4] + splitweather[5] + splitweather[6] + splitweather[7]))
+                                    if (dev.My_Device.Serial.Contains(splitLine[4] + splitLine[5] + splitLine[6] + splitLine[7]))
                                     { dupFlag = true; break; }
                                 }
 
@@ -115,17 +115,17 @@ namespace RFTool
                                     // unit gets its full five attempts.
                                     download_Retry_Counter = 0;
                                     retryData.Clear();
-                                    retryData.Add(splitweather[4]);
-                                    retryData.Add(splitweather[5]);
-                                    retryData.Add(splitweather[6]);
-                                    retryData.Add(splitweather[7]);
-                                    retryData.Add(splitweather[2]);
+                                    retryData.Add(splitLine[4]);
+                                    retryData.Add(splitLine[5]);
+                                    retryData.Add(splitLine[6]);
+                                    retryData.Add(splitLine[7]);
+                                    retryData.Add(splitLine[2]);
 
                                     Button_Test_Received_Flag = true;
                                     // The "*" is written before the request. The timer's resend
                                     // does the same.
                                     System_Parameters.serial_port.Write("*");
-                                    System_Parameters.serial_port.Write("frx,E3," + splitweather[4] + "," + splitweather[5] + "," + splitweather[6] + "," + splitweather[7] + "\n");
+                                    System_Parameters.serial_port.Write("frx,E3," + splitLine[4] + "," + splitLine[5] + "," + splitLine[6] + "," + splitLine[7] + "\n");
 
                                     download_Data.Clear();
                                     this.Download_Fail_Timer.Enabled = true;
@@ -149,7 +149,7 @@ namespace RFTool
 
                                 foreach (Device dev in System_Parameters.My_Devices)
                                 {
-                                    if (dev.My_Device.Serial.Contains(splitweather[4] + splitweather[5] + splitweather[6] + splitweather[7]))
+                                    if (dev.My_Device.Serial.Contains(splitLine[4] + splitLine[5] + splitLine[6] + splitLine[7]))
                                     { dupFlag = true; break; }
                                 }
 
@@ -157,15 +157,15 @@ namespace RFTool
                                 {
                                     // Units in this branch are stored straight from the
                                     // announcement without a download, so no flag or timer is set.
-                                    Device newdevice0 = new Device();
+                                    Device newDevice = new Device();
 
-                                    newdevice0.My_Device.RF_Version = "F0";
-                                    newdevice0.Populate_Legacy_Device(splitweather[4] + " " + splitweather[5] + " " + splitweather[6] + " " + splitweather[7]);
+                                    newDevice.My_Device.RF_Version = "F0";
+                                    newDevice.Populate_Legacy_Device(splitLine[4] + " " + splitLine[5] + " " + splitLine[6] + " " + splitLine[7]);
 
                                     Button_Test_Received_Flag = false;
                                     this.Download_Fail_Timer.Enabled = false;
 
-                                    System_Parameters.My_Devices.Add(newdevice0);
+                                    System_Parameters.My_Devices.Add(newDevice);
 
                                     setDeviceParameters setDevicesPar = new setDeviceParameters(System_Parameters);
                                     setDevicesPar.FormClosed += new FormClosedEventHandler(set_Parameter_Closed);
@@ -181,11 +181,11 @@ namespace RFTool
                     }
 
 
-                    if (splitweather[0] == "dl" && Button_Test_Received_Flag)
+                    if (splitLine[0] == "dl" && Button_Test_Received_Flag)
                     {
                         // The packet index is hex. A non-hex field throws FormatException, which
                         // is caught below.
-                        int count = System.Convert.ToInt32(splitweather[1], 16);
+                        int count = System.Convert.ToInt32(splitLine[1], 16);
 
                         // Only indexes 0 to 4 are accepted, and the first line seen for each index
                         // wins. A repeated identical line has the same index, so it is skipped

@@ -247,7 +247,7 @@ namespace RFTool.Forms
                     // every event with occurrences goes up in full.
                     if (existingEvents != null)
                     {
-                        List<EventDto> belgiumGatesouda = new List<EventDto>();
+                        List<EventDto> eventsToRemove = new List<EventDto>();
                         foreach (EventDto evt in eventEntries)
                         {
                             string serial = evt.UnitSerial;
@@ -255,7 +255,7 @@ namespace RFTool.Forms
 
                             // getExistingEvents merges the server list to one entry per serial and
                             // event type. So at most one match subtracts here, and each event is
-                            // added to belgiumGatesouda at most once.
+                            // added to eventsToRemove at most once.
                             foreach (EventDto evtExisting in existingEvents)
                             {
                                 if (serial.Equals(evtExisting.UnitSerial)
@@ -265,7 +265,7 @@ namespace RFTool.Forms
                                     evt.NumberOfOccurrences -= evtExisting.NumberOfOccurrences;
                                     if (evt.NumberOfOccurrences < 1)
                                     {
-                                        belgiumGatesouda.Add(evt);
+                                        eventsToRemove.Add(evt);
                                     }
                                 }
                             }
@@ -273,7 +273,7 @@ namespace RFTool.Forms
 
                         // Removal happens after the loop because eventEntries cannot change while
                         // it is being enumerated.
-                        foreach (EventDto erase in belgiumGatesouda)
+                        foreach (EventDto erase in eventsToRemove)
                         {
                             eventEntries.Remove(erase);
                         }
