@@ -176,7 +176,7 @@ namespace RFTool
                             // Battery level is the low four bits of raw byte 264, 0 to 15; voltage
                             // is level/10 + 2.0, so 0x27 gives 7 and 2.7.
                             relayDevice.My_Device.Battery_Level = (relayDevice.My_Device.Raw_Data_Converted[264] & 0xf);
-                            relayDevice.My_Device.Battery_Voltage = (float)((double)((double)(relayDevice.My_Device.Battery_Level) / 10.0) + 2.0);
+                            relayDevice.My_Device.Battery_Voltage = (float)(relayDevice.My_Device.Battery_Level / 10.0 + 2.0);
                         }
                         else if (ModName.Contains(EI600MRF))
                         {
@@ -196,7 +196,7 @@ namespace RFTool
                                 relayDevice.My_Device.Has_Dust_Level = true;
                                 relayDevice.My_Device.Has_Battery_Level = true;
                                 relayDevice.My_Device.Battery_Level = (relayDevice.My_Device.Raw_Data_Converted[264] & 0xf);
-                                relayDevice.My_Device.Battery_Voltage = (float)((double)((double)(relayDevice.My_Device.Battery_Level) / 10.0) + 2.0);
+                                relayDevice.My_Device.Battery_Voltage = (float)(relayDevice.My_Device.Battery_Level / 10.0 + 2.0);
                             }
                             else if (HeadName.Contains(EI650I))
                             {
@@ -211,7 +211,7 @@ namespace RFTool
                                 relayDevice.My_Device.Has_Dust_Level = true;
                                 relayDevice.My_Device.Has_Battery_Level = true;
                                 relayDevice.My_Device.Battery_Level = (relayDevice.My_Device.Raw_Data_Converted[264] & 0xf);
-                                relayDevice.My_Device.Battery_Voltage = (float)((double)((double)(relayDevice.My_Device.Battery_Level) / 10.0) + 2.0);
+                                relayDevice.My_Device.Battery_Voltage = (float)(relayDevice.My_Device.Battery_Level / 10.0 + 2.0);
                             }
                             else
                             {
@@ -228,7 +228,7 @@ namespace RFTool
                                 relayDevice.My_Device.Has_Dust_Level = true;
                                 relayDevice.My_Device.Has_Battery_Level = true;
                                 relayDevice.My_Device.Battery_Level = (relayDevice.My_Device.Raw_Data_Converted[264] & 0xf);
-                                relayDevice.My_Device.Battery_Voltage = (float)((double)((double)(relayDevice.My_Device.Battery_Level) / 10.0) + 2.0);
+                                relayDevice.My_Device.Battery_Voltage = (float)(relayDevice.My_Device.Battery_Level / 10.0 + 2.0);
                             }
                         }
                     }
@@ -386,7 +386,7 @@ namespace RFTool
                         // Same battery formula: low nibble of byte 264 over 10 plus 2.0, so 5
                         // gives 2.5.
                         relayDevice.My_Device.Battery_Level = (relayDevice.My_Device.Raw_Data_Converted[264] & 0xf);
-                        relayDevice.My_Device.Battery_Voltage = (float)((double)((double)(relayDevice.My_Device.Battery_Level) / 10.0) + 2.0);
+                        relayDevice.My_Device.Battery_Voltage = (float)(relayDevice.My_Device.Battery_Level / 10.0 + 2.0);
                     }
                     else if (ModName.Contains(EI600MRF))
                     {
@@ -404,7 +404,7 @@ namespace RFTool
                             relayDevice.My_Device.Has_Dust_Level = true;
                             relayDevice.My_Device.Has_Battery_Level = true;
                             relayDevice.My_Device.Battery_Level = (relayDevice.My_Device.Raw_Data_Converted[264] & 0xf);
-                            relayDevice.My_Device.Battery_Voltage = (float)((double)((double)(relayDevice.My_Device.Battery_Level) / 10.0) + 2.0);
+                            relayDevice.My_Device.Battery_Voltage = (float)(relayDevice.My_Device.Battery_Level / 10.0 + 2.0);
                         }
                         else if (HeadName.Contains(EI650I))
                         {
@@ -419,7 +419,7 @@ namespace RFTool
                             relayDevice.My_Device.Has_Dust_Level = true;
                             relayDevice.My_Device.Has_Battery_Level = true;
                             relayDevice.My_Device.Battery_Level = (relayDevice.My_Device.Raw_Data_Converted[264] & 0xf);
-                            relayDevice.My_Device.Battery_Voltage = (float)((double)((double)(relayDevice.My_Device.Battery_Level) / 10.0) + 2.0);
+                            relayDevice.My_Device.Battery_Voltage = (float)(relayDevice.My_Device.Battery_Level / 10.0 + 2.0);
                         }
                         else
                         {
@@ -433,7 +433,7 @@ namespace RFTool
                             relayDevice.My_Device.Has_Dust_Level = true;
                             relayDevice.My_Device.Has_Battery_Level = true;
                             relayDevice.My_Device.Battery_Level = (relayDevice.My_Device.Raw_Data_Converted[264] & 0xf);
-                            relayDevice.My_Device.Battery_Voltage = (float)((double)((double)(relayDevice.My_Device.Battery_Level) / 10.0) + 2.0);
+                            relayDevice.My_Device.Battery_Voltage = (float)(relayDevice.My_Device.Battery_Level / 10.0 + 2.0);
                         }
                     }
                 }
@@ -462,10 +462,7 @@ namespace RFTool
             // Assumed that the .el file is the same as the name of the .ei File
             string elfileName = filePath.Substring(0, filePath.LastIndexOf('.')) + ".el";
 
-            List<string> txtFiles = new List<string>();
             string tagcheck = "";
-
-            int btidx = 0;
 
             // The .el path is built by replacing everything after the last dot, so a path without
             // a dot throws in Substring; a missing .el file throws FileNotFoundException.
@@ -491,11 +488,9 @@ namespace RFTool
 
                     if (tagcheck == "<Date>")
                     {
-                        txtFiles.Add(txtReader.ReadLine());
                         // The line after each tag must be in dd/MM/yyyy HH:mm:ss form in the invariant
                         // culture, or ParseExact throws FormatException.
-                        dateFiles.Add(DateTime.ParseExact(txtFiles[btidx],"dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
-                        ++btidx;
+                        dateFiles.Add(DateTime.ParseExact(txtReader.ReadLine(),"dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
 

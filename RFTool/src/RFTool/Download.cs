@@ -192,7 +192,7 @@ namespace RFTool
                         // rather than added twice.
                         if (!download_Data.ContainsValue(count) && count > -1 && count < 5)
                         {
-                            download_Data.Add((value), count);
+                            download_Data.Add(value, count);
                         }
 
                         // Five entries means exactly one packet for each index 0 to 4.
@@ -202,10 +202,9 @@ namespace RFTool
 
                             // Ordering by index puts the lines in packet order before
                             // Populate_Device reads them.
-                            var sortedDict = (from entry in download_Data
-                                              orderby entry.Value ascending
-                                              select entry).ToDictionary(x => x.Key, x => x.Value);
-                            download_Data = sortedDict;
+                            download_Data = (from entry in download_Data
+                                             orderby entry.Value ascending
+                                             select entry).ToDictionary(x => x.Key, x => x.Value);
 
                             tempDevice.Populate_Device(download_Data.Keys.ToList(), rfVersion);
 

@@ -53,7 +53,7 @@ namespace RFTool
                 txtview.ForeColor = Color.Black;
                 txtview.Dock = DockStyle.Fill;
                 txtview.ReadOnly = true;
-                txtview.Text = RFTool.Resources.Strings.event_installdate_text + "\r\n" + System_Parameters.My_Devices[System_Parameters.index].My_Device.Install_Date; ;
+                txtview.Text = RFTool.Resources.Strings.event_installdate_text + "\r\n" + System_Parameters.My_Devices[System_Parameters.index].My_Device.Install_Date;
                 // The panel has one column and five designed rows. Tiles fill it in the order
                 // added, and up to six can be added in this method.
                 diagnosticPanel.Controls.Add(txtview);

@@ -41,7 +41,7 @@ namespace RFTool
             {
                 foreach(int value in values)
                 {
-                    IndexDictionary.Add(value, New_Index_Lookup[counter++]);;
+                    IndexDictionary.Add(value, New_Index_Lookup[counter++]);
                 }
             }
 

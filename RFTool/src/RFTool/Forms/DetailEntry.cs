@@ -494,8 +494,7 @@ namespace RFTool.Forms
 
         public async Task Get_CouncilListAsync()
         {
-            List<Council> councilTask = await this.getCouncilList();
-            List<Council> councilList = councilTask;
+            List<Council> councilList = await this.getCouncilList();
 
             this.councilList.Items.Clear();
             if (councilList.Count != 0) {
@@ -527,17 +526,13 @@ namespace RFTool.Forms
         /// </summary>
         public async Task<List<Council>> getCouncilList()
         {
-            HttpResponseMessage councilListResponse = new HttpResponseMessage();
-            string responseblock = "";
-            string token = "";
             List<Council> cList = new List<Council>();
 
             string authToken = await getLoginToken();
-            token = authToken;
 
             try
             {
-                using (var client = new HttpClient { BaseAddress = new Uri(API_ENDPOINT + "/Installations/"), DefaultRequestHeaders = { Authorization = new AuthenticationHeaderValue("Bearer", token) } })
+                using (var client = new HttpClient { BaseAddress = new Uri(API_ENDPOINT + "/Installations/"), DefaultRequestHeaders = { Authorization = new AuthenticationHeaderValue("Bearer", authToken) } })
                 {
                     var task = client.GetAsync("GetAssignedCouncils");
                     var response = task.Result;
@@ -545,11 +540,9 @@ namespace RFTool.Forms
                     response.EnsureSuccessStatusCode();
 
                     string responseString = await response.Content.ReadAsStringAsync();
-                    responseblock = responseString;
-                    var responseData = JsonConvert.DeserializeObject<List<Council>>(responseblock);
-                    cList = responseData;
+                    cList = JsonConvert.DeserializeObject<List<Council>>(responseString);
 
-                    Console.WriteLine(responseblock);
+                    Console.WriteLine(responseString);
                 }
             }
             catch { }
@@ -564,12 +557,11 @@ namespace RFTool.Forms
         /// </summary>
         public async Task<string> getLoginToken()
         {
-            HttpResponseMessage loginTokenResponse = new HttpResponseMessage();
             string token = "";
 
             try
             { 
-                using (var client = new HttpClient { BaseAddress = new Uri(@API_ENDPOINT) })
+                using (var client = new HttpClient { BaseAddress = new Uri(API_ENDPOINT) })
                 {
                     var data = new StringContent("grant_type=password&" + @"username=" + Uri.EscapeDataString(emailText.Text) + "&" + @"password=" + Uri.EscapeDataString(passwordText.Text),
                                             Encoding.UTF8, "application/x-www-form-urlencoded");
@@ -578,7 +570,6 @@ namespace RFTool.Forms
                     var response = task.Result;
 
                     string responseString = await response.Content.ReadAsStringAsync();
-                    var responseData = JsonConvert.DeserializeObject<Object>(responseString);
                     JObject loginToken = JObject.Parse(responseString);
                     token = (string)loginToken["access_token"];
                 }
@@ -596,8 +587,6 @@ namespace RFTool.Forms
         /// </summary>
         public async Task<List<EventDto>> getExistingEvents(string token)
         {
-            HttpResponseMessage existingEventsResponse = new HttpResponseMessage();
-
             try
             {
                 UriBuilder builder = new UriBuilder(API_ENDPOINT + "/Installations/GetEventsForInstallationByUprn");
@@ -654,7 +643,6 @@ namespace RFTool.Forms
         /// </summary>
         public async Task<bool> uploadInstallTask(InstallationDto installItem, string token)
         {
-            HttpResponseMessage installUploadResponse = new HttpResponseMessage();
             string jsonstr = JsonConvert.SerializeObject(installItem);
             string successUpload = "";
 
@@ -668,7 +656,6 @@ namespace RFTool.Forms
                     response.EnsureSuccessStatusCode();
 
                     string responseString = await response.Content.ReadAsStringAsync();
-                    var responseData = JsonConvert.DeserializeObject<Object>(responseString);
                     JObject successMessage = JObject.Parse(responseString);
                     successUpload = (string)successMessage["Success"];
                     Console.WriteLine(successUpload);
