@@ -13,13 +13,6 @@ namespace FTD2XX_NET
     {
         private string openPort = "";
 
-        /// <summary>
-        /// Placeholder for the driver's per-device record; RFTool only sizes an array of it.
-        /// </summary>
-        public class FT_DEVICE_INFO_NODE
-        {
-        }
-
         private static string[] Ports()
         {
             return Directory.GetFiles("/dev", "ttyUSB*").OrderBy(p => p, StringComparer.Ordinal).ToArray();

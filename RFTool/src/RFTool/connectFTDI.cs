@@ -41,9 +41,6 @@ namespace RFTool
             }
             else
             {
-                // Create new collection container for FTDI device information
-                FTDI.FT_DEVICE_INFO_NODE[] ftdiDeviceList = new FTDI.FT_DEVICE_INFO_NODE[ftdiDeviceCount];
-
                 // Open device and close device to force Windows to create a virtual port. (at least 2 seconds)
                 ftdi.OpenByIndex(0);
                 string s;
